@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class MaterialMover : MonoBehaviour 
+{
+    public int materialIndex;
+    public Vector2 uvAnimationRate = new Vector2(1.0f, 0.0f);
+    public string textureName = "_MainTex";
+
+    Vector2 uvOffset = Vector2.zero;
+
+    void LateUpdate() 
+    {
+	    // The offset keeps advancing while the renderer is disabled; only the upload to the
+	    // material is skipped.
+	    uvOffset += (uvAnimationRate * Time.deltaTime);
+	if (GetComponent<Renderer>().enabled)
+   	 {
+      	 	 GetComponent<Renderer>().materials[materialIndex].SetTextureOffset(textureName, uvOffset);
+    	   }
+	}
+}
