@@ -1,0 +1,4 @@
+public class Editortarget
+{
+	public static bool ispaused;
+}

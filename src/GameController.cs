@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameController
+{
+	public static Vector3 savepoint;
+}

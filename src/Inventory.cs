@@ -1,0 +1,4 @@
+public class Inventory
+{
+	public static bool IsTestingModeEnabled;
+}

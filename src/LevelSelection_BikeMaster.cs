@@ -1,0 +1,4 @@
+public class LevelSelection_BikeMaster : Page_BM
+{
+	public static int SelectedLevel;
+}

@@ -1,0 +1,3 @@
+public class SelectWorld_BM : Page_BM
+{
+}

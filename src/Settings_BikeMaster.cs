@@ -1,0 +1,3 @@
+public class Settings_BikeMaster : Page_BM
+{
+}

@@ -1,0 +1,3 @@
+public class StorePage_BM : Page_BM
+{
+}

@@ -1,0 +1,3 @@
+public class logInPage_BM : Page_BM
+{
+}
