@@ -33,7 +33,8 @@ namespace UnityEngine
 		static readonly List<Action> sceneBuilders = new List<Action> ();
 		static readonly List<Timer> timers = new List<Timer> ();
 		static readonly List<Routine> routines = new List<Routine> ();
-		static bool loading;
+		// Nothing wakes before the first scene is loaded, so the host can make its prefabs then.
+		static bool loading = true;
 		static int pendingLevel = -1;
 		static AsyncOperation pendingOperation;
 
