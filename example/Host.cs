@@ -3,6 +3,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -19,7 +20,8 @@ public static class Host
 
 	public static void Run (string line)
 	{
-		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		// Words are split at spaces; a name with spaces is written in double quotes.
+		string[] words = Regex.Matches (line, "\"[^\"]*\"|\\S+").Select (m => m.Value.Trim ('"')).ToArray ();
 		try {
 			switch (words.Length == 0 ? "" : words [0]) {
 			case "":

@@ -129,7 +129,7 @@ public class AllMenuController_BikeMaster : MonoBehaviour
 
 		Debug.Log (" --  "+CheckAllPops());
 		if (lvlScriptRef.gameObject.activeSelf) {
-			settingsScriptRef.OpenMenu();
+			lvlScriptRef.OpenMenu();
 
 		} else if (settingsScriptRef.gameObject.activeSelf) {
 			settingsScriptRef.OpenMenu();

@@ -275,25 +275,25 @@ public class BikeSelect_Spider : MonoBehaviour
 	{
 		if (PlayerNumber == 2) {
 			if (Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ()) {
-				Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ().text = "Buy: " + BikeCost [0];
+				Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ().text = "Buy: " + BikeCost [1];
 			}
 		}
 
 		else if (PlayerNumber == 3) {
 			if (Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ()) {
-				Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ().text = "Buy: " + BikeCost [1];
+				Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ().text = "Buy: " + BikeCost [2];
 			}
 		} 
 
 		else if (PlayerNumber == 4) {
 			if (Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ()) {
-				Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ().text = "Buy: " + BikeCost [2];
+				Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ().text = "Buy: " + BikeCost [3];
 			}
 		} 
 
 		else if (PlayerNumber == 5) {
 			if (Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ()) {
-				Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ().text = "Buy: " + BikeCost [3];
+				Btn_Buy.GetComponentInChildren<UnityEngine.UI.Text> ().text = "Buy: " + BikeCost [4];
 			}
 		}
 	}

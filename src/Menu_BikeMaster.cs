@@ -179,13 +179,18 @@ public class Menu_BikeMaster : MonoBehaviour
 
 	void changeSignInSkin(string obj="")
 	{
+		signInBtn.image.sprite = gSignSkins[isAuthenticated ? 1 : 0];
 	}
 
 	public void SignInOrOut()
 	{
+		PlayGameServicesHandler.Instance.PlayGamesButtonClick();
+		isAuthenticated = PlayGameServicesHandler.Instance.signedIn;
+		changeSignInSkin();
 	}
 	
 	public void MoreGames()
 	{
+		AdsManager.Instance.ShowMoreGames();
 	}
 }

@@ -144,6 +144,7 @@ public class MainView : MonoBehaviour
 	{
 		makeCameMove=false;
 		Editortarget.ispaused=false;
+		switchButtons();
 	}
 	bool makeCameMove=true;
 
@@ -389,8 +390,8 @@ public class MainView : MonoBehaviour
 		startPointBtn.SetActive(false);
 		endPointBtn.SetActive(false);
 		print("TestMode");
-		// The event needs at least one subscriber; invoking a null event throws.
-		IsTestingModeEvent.Invoke();
+		// Raised only when something subscribes.
+		IsTestingModeEvent?.Invoke();
 		gameObject.GetComponent<AudioSource>().clip = playareaSound[1];
 		gameObject.GetComponent<AudioSource>().Play();
 		nowinTestMode = true;
@@ -442,8 +443,8 @@ public class MainView : MonoBehaviour
 					Destroy(RBike.obj.UICamera.gameObject);
 				}
 				Leveltarget.ResetTimer();
-				// Like the testing event, this needs a subscriber or it throws.
-				IsEditorModeEvent.Invoke();
+				// Like the testing event, raised only when something subscribes.
+				IsEditorModeEvent?.Invoke();
 				Resetfalling();
 		Invoke("StopGPlus",2);
 	}

@@ -33,6 +33,7 @@ namespace UnityEngine
 		static readonly List<Action> sceneBuilders = new List<Action> ();
 		static readonly List<Timer> timers = new List<Timer> ();
 		static readonly List<Routine> routines = new List<Routine> ();
+		static readonly List<Object> doomed = new List<Object> ();
 		// Nothing wakes before the first scene is loaded, so the host can make its prefabs then.
 		static bool loading = true;
 		static int pendingLevel = -1;
@@ -100,6 +101,8 @@ namespace UnityEngine
 				Step (r);
 			Each ("LateUpdate");
 			Each ("OnGUI");
+			doomed.ToList ().ForEach (Purge);
+			doomed.Clear ();
 			Input.wasHeld = Input.held;
 		}
 
@@ -126,6 +129,7 @@ namespace UnityEngine
 			objects.Clear ();
 			timers.Clear ();
 			routines.Clear ();
+			doomed.Clear ();
 			pendingLevel = -1;
 			loadedLevel = index;
 			loading = true;
@@ -181,7 +185,13 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>As in Unity, an object is destroyed at the end of the frame.</summary>
 		internal static void Destroy (Object obj)
+		{
+			doomed.Add (obj);
+		}
+
+		static void Purge (Object obj)
 		{
 			GameObject g = obj as GameObject;
 			if (!obj) {
