@@ -86,6 +86,8 @@ public static class Scenes
 		page.Coins_V = Label ("Coins", complete);
 		page.textToShow = Label ("Badge", complete);
 		page.Stars = Enumerable.Range (1, 3).Select (i => Make ("Star" + i, complete)).ToArray ();
+		foreach (GameObject star in page.Stars)
+			star.transform.localScale = Vector3.zero;
 		game.LevelFail_UI = Make ("LevelFail_UI", null, false);
 		game.LevelFail_UI.AddComponent<LevelFail_Spider> ().Matter = Label ("Message", game.LevelFail_UI);
 		game.Pause_UI = Make ("Pause_UI", null, false);
