@@ -36,10 +36,7 @@ public class iTween : MonoBehaviour
 	public static void ScaleTo (GameObject target, Hashtable args)
 	{
 		Transform t = target.transform;
-		Launch (target, args, () => {
-			Vector3 from = t.localScale, to = Axes (args, from);
-			return e => t.localScale = from + (to - from) * e;
-		});
+		Tween (target, args, () => t.localScale, v => t.localScale = v, false);
 	}
 
 	/// <summary>Shakes the scale by the given amount and settles back where it was.</summary>
@@ -55,10 +52,7 @@ public class iTween : MonoBehaviour
 	public static void RotateTo (GameObject target, Hashtable args)
 	{
 		Transform t = target.transform;
-		Launch (target, args, () => {
-			Vector3 from = t.eulerAngles, to = Axes (args, from);
-			return e => t.eulerAngles = from + (to - from) * e;
-		});
+		Tween (target, args, () => t.eulerAngles, v => t.eulerAngles = v, false);
 	}
 
 	public static void AudioTo (GameObject target, Hashtable args)
@@ -86,16 +80,19 @@ public class iTween : MonoBehaviour
 	static void Move (GameObject target, Hashtable args, bool back)
 	{
 		Transform t = target.transform;
-		bool local = args.Contains ("islocal") && (bool)args ["islocal"];
+		if (args.Contains ("islocal") && (bool)args ["islocal"])
+			Tween (target, args, () => t.localPosition, v => t.localPosition = v, back);
+		else
+			Tween (target, args, () => t.position, v => t.position = v, back);
+	}
+
+	/// <summary>Eases a vector between its value now and the given axes; back runs it the other way.</summary>
+	static void Tween (GameObject target, Hashtable args, Func<Vector3> get, Action<Vector3> set, bool back)
+	{
 		Launch (target, args, () => {
-			Vector3 now = local ? t.localPosition : t.position, given = Axes (args, now);
+			Vector3 now = get (), given = Axes (args, now);
 			Vector3 from = back ? given : now, to = back ? now : given;
-			return e => {
-				if (local)
-					t.localPosition = from + (to - from) * e;
-				else
-					t.position = from + (to - from) * e;
-			};
+			return e => set (from + (to - from) * e);
 		});
 	}
 
