@@ -129,8 +129,10 @@ public class iTween : MonoBehaviour
 			apply = begin ();
 		float p = time <= 0f ? 1f : Math.Min (1f, (elapsed - delay) / time);
 		apply (p >= 1f ? 1f : Ease (p));
-		if (p >= 1f)
+		if (p >= 1f) {
+			enabled = false;
 			Destroy (this);
+		}
 	}
 
 	float Ease (float p)
