@@ -198,9 +198,7 @@ namespace UnityEngine
 				return;
 			} else if (g == null) {
 				Component c = (Component)obj;
-				c.destroyed = true;
-				if (c is MonoBehaviour)
-					Sync ((MonoBehaviour)c);
+				Retire (c);
 				c.gameObject.components.Remove (c);
 			} else {
 				Remove (g);
@@ -211,15 +209,19 @@ namespace UnityEngine
 		static void Remove (GameObject g)
 		{
 			g.destroyed = true;
-			foreach (Component c in g.components) {
-				c.destroyed = true;
-				if (c is MonoBehaviour)
-					Sync ((MonoBehaviour)c);
-			}
+			g.components.ForEach (Retire);
 			foreach (Transform child in g.transform)
 				Remove (child.gameObject);
 			objects.Remove (g);
 			g.inScene = false;
+		}
+
+		/// <summary>Marks a component destroyed; a live behaviour gets its OnDisable.</summary>
+		static void Retire (Component c)
+		{
+			c.destroyed = true;
+			if (c is MonoBehaviour)
+				Sync ((MonoBehaviour)c);
 		}
 
 		/// <summary>A copy of the object, its children and components with their fields as they are;
