@@ -93,13 +93,14 @@ public class MenuBikeMasterTests : GameTest
 	public void BackClosesOnePopUpAtATimeThenLeavesThePage ()
 	{
 		Load ("MenuBikeMaster");
-		Click ("MenuPage", "OpenLevelSelection");
-		Menus.storepageScriptRef.Open ();
+		Click ("AllMenuController", "OpenStore");
 		Click ("AllMenuController", "CheckBack");
 		Assert.False (Shown ("StorePage"));
+		Assert.True (Shown ("MenuPage"));
 		Assert.True (Shown ("DailyBonusPage"));
 		Click ("AllMenuController", "CheckBack");
 		Assert.False (Shown ("DailyBonusPage"));
+		Click ("MenuPage", "OpenLevelSelection");
 		Assert.True (Shown ("LevelSelectionPage"));
 		Click ("AllMenuController", "CheckBack");
 		Assert.False (Shown ("LevelSelectionPage"));
