@@ -12,6 +12,8 @@ public class ArrowPanelAnimation : MonoBehaviour
 	
 	void FixedUpdate () 
 	{
+		if (!StartAnimation)
+			return;
 		// The offset is derived from elapsed time, so at speed 1 it is 3 after three seconds,
 		// whatever the frame rate.
 		offset = Time.time * AnimationSpeed;

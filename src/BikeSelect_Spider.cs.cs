@@ -338,7 +338,7 @@ public class BikeSelect_Spider : MonoBehaviour
 	
 	/// <summary>
 	/// Each call removes one from the bike 2 counter. Example: 3 → 2 → 1 → 0, and the third video
-	/// unlocks the bike at PlayerNumber. The &lt;= 0 test still holds if the counter goes negative.
+	/// unlocks bike 2, whichever bike is shown. The &lt;= 0 test still holds if the counter goes negative.
 	/// </summary>
 	public string watchSuccessSecBike ()
 	{
@@ -350,7 +350,7 @@ public class BikeSelect_Spider : MonoBehaviour
 		SetVideoCount ();
 		Debug.Log ("Videos To watch:: " + PlayerPrefs.GetInt (videosKey_three, 3));
 		if (PlayerPrefs.GetInt (videosKey [0], 3) <= 0) {
-			TempBike [PlayerNumber-1] = '1';
+			TempBike [1] = '1';
 			PlayerPrefs.SetString (StaticVariables.TotalUnlocked_Bikes, new string (TempBike));
 			CheckBikeCount (PlayerNumber);
 		}
@@ -373,7 +373,7 @@ public class BikeSelect_Spider : MonoBehaviour
 		SetVideoCount ();
 		Debug.Log ("Videos To watch:: " + PlayerPrefs.GetInt (videosKey_five, 5));
 		if (PlayerPrefs.GetInt (videosKey [1], 3) <= 0) {
-			TempBike [PlayerNumber-1] = '1';
+			TempBike [2] = '1';
 			PlayerPrefs.SetString (StaticVariables.TotalUnlocked_Bikes, new string (TempBike));
 			CheckBikeCount (PlayerNumber);
 		}
@@ -395,7 +395,7 @@ public class BikeSelect_Spider : MonoBehaviour
 		SetVideoCount ();
 		Debug.Log ("Videos To watch:: " + PlayerPrefs.GetInt (videosKey_seven, 10));
 		if (PlayerPrefs.GetInt (videosKey [2], 10) <= 0) {
-			TempBike [PlayerNumber-1] = '1';
+			TempBike [3] = '1';
 			PlayerPrefs.SetString (StaticVariables.TotalUnlocked_Bikes, new string (TempBike));
 			CheckBikeCount (PlayerNumber);
 		}
@@ -419,7 +419,7 @@ public class BikeSelect_Spider : MonoBehaviour
 		SetVideoCount ();
 		Debug.Log ("Videos To watch:: " + PlayerPrefs.GetInt (videosKey [3], 15));
 		if (PlayerPrefs.GetInt (videosKey [3], 15) <= 0) {
-			TempBike [PlayerNumber-1] = '1';
+			TempBike [4] = '1';
 			PlayerPrefs.SetString (StaticVariables.TotalUnlocked_Bikes, new string (TempBike));
 			CheckBikeCount (PlayerNumber);
 		}
@@ -486,8 +486,8 @@ public class BikeSelect_Spider : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Maps bikes 2..5 to videosKey 0..3. It works on a fresh copy of the stored string rather than
-	/// TempBike. With PlayerNumber 1 the index is -1 and throws. If the key is missing, GetInt
+	/// Maps bikes 2..5 to videosKey 0..3. It works on a fresh copy of the stored string, which then
+	/// becomes TempBike. With PlayerNumber 1 the index is -1 and throws. If the key is missing, GetInt
 	/// returns 0, which drops to -1 and unlocks at once.
 	/// </summary>
 	public string WatchSuccess ()
@@ -503,6 +503,7 @@ public class BikeSelect_Spider : MonoBehaviour
 						char[] temp = PlayerPrefs.GetString (StaticVariables.TotalUnlocked_Bikes).ToCharArray ();
 						temp [PlayerNumber-1] = '1';
 						PlayerPrefs.SetString (StaticVariables.TotalUnlocked_Bikes, new string (temp));
+						TempBike = temp;
             			PlayerPrefs.SetInt ("StaticVariables.my_ballSelected", PlayerNumber);
 		CheckBikeCount (PlayerNumber);
 				}

@@ -84,10 +84,10 @@ public class LevelSelection_Spider : MonoBehaviour
 		} else if (UnlockedLvlNumbr >= 4 && UnlockedLvlNumbr <= 6) {
 			iTween.MoveTo (Levelsobj.gameObject, iTween.Hash ("x", -1300, "time", 1, "islocal", true, "delay", .6f, "easetype", iTween.EaseType.linear));
 
-		} else if (UnlockedLvlNumbr >= 8 && UnlockedLvlNumbr <= 9) {
+		} else if (UnlockedLvlNumbr >= 7 && UnlockedLvlNumbr <= 9) {
 			iTween.MoveTo (Levelsobj.gameObject, iTween.Hash ("x", -2500, "time", 1, "islocal", true, "delay", .6f, "easetype", iTween.EaseType.linear));
 
-		} else if (UnlockedLvlNumbr >= 12 && UnlockedLvlNumbr <= 12) {
+		} else if (UnlockedLvlNumbr >= 10 && UnlockedLvlNumbr <= 12) {
 			iTween.MoveTo (Levelsobj.gameObject, iTween.Hash ("x", -3320, "time", 1, "islocal", true, "delay", .6f, "easetype", iTween.EaseType.linear));
 
 		} else if (UnlockedLvlNumbr >= 13 && UnlockedLvlNumbr <= 15) {

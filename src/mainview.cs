@@ -223,9 +223,8 @@ public class MainView : MonoBehaviour
 	{
 		isEnd = false;
 		isStart = false;
-		// CancelInvoke with no argument cancels every pending Invoke on this script, including
-		// stopcamera if it has not run yet.
-		CancelInvoke();
+		// Only the other pending jumps' Makefalse is cancelled; stopcamera still ends the glide.
+		CancelInvoke("Makefalse");
 	}
 
 	public void ZoomIn()

@@ -88,9 +88,13 @@ public class LevelEditorTests : GameTest
 	}
 
 	[Fact]
-	public void TheJumpsFrameTheEndAndTheStartPoint ()
+	public void TheJumpsFrameTheEndAndTheStartPointAndOneDuringTheGlideLetsItEnd ()
 	{
-		LoadEditor ();
+		Load ("LevelEditor");
+		Click ("Main Camera", "gotoEndPoint");
+		Host.Wait (3.5f);
+		Assert.False (Editortarget.ispaused);
+		Assert.True (Shown ("TestBtn"));
 		Click ("Main Camera", "gotoEndPoint");
 		Host.Wait (0.5f);
 		Assert.Equal (130f, View.transform.position.x, 0);

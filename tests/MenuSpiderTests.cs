@@ -133,6 +133,7 @@ public class MenuSpiderTests : GameTest
 		Assert.Equal ("10000", PlayerPrefs.GetString (StaticVariables.TotalUnlocked_Bikes));
 		Assert.Equal ("0", BikeSelect_Spider.Instance.WatchSuccess ());
 		Assert.Equal ("10001", PlayerPrefs.GetString (StaticVariables.TotalUnlocked_Bikes));
+		Assert.True (Shown ("Play"));
 	}
 
 	[Fact]

@@ -17,6 +17,7 @@ namespace UnityEngine
 			internal float at;
 			internal MonoBehaviour owner;
 			internal Action run;
+			internal string name;
 		}
 
 		class Routine
@@ -278,14 +279,15 @@ namespace UnityEngine
 				}
 		}
 
-		internal static void After (float delay, MonoBehaviour owner, Action run)
+		internal static void After (float delay, MonoBehaviour owner, Action run, string name = null)
 		{
-			timers.Add (new Timer { at = Time.time + delay, owner = owner, run = run });
+			timers.Add (new Timer { at = Time.time + delay, owner = owner, run = run, name = name });
 		}
 
-		internal static void Cancel (MonoBehaviour owner)
+		/// <summary>Cancels the owner's pending invokes: all of them, or those of one method.</summary>
+		internal static void Cancel (MonoBehaviour owner, string name = null)
 		{
-			timers.RemoveAll (t => t.owner == owner);
+			timers.RemoveAll (t => t.owner == owner && (name == null || t.name == name));
 		}
 
 		internal static void Run (MonoBehaviour owner, IEnumerator steps)

@@ -243,12 +243,17 @@ namespace UnityEngine
 
 		public void Invoke (string methodName, float time)
 		{
-			Engine.After (time, this, () => Engine.Call (this, methodName));
+			Engine.After (time, this, () => Engine.Call (this, methodName), methodName);
 		}
 
 		public void CancelInvoke ()
 		{
 			Engine.Cancel (this);
+		}
+
+		public void CancelInvoke (string methodName)
+		{
+			Engine.Cancel (this, methodName);
 		}
 
 		public void StartCoroutine (string methodName)
