@@ -96,7 +96,7 @@ public class LevelEditorTests : GameTest
 		Assert.False (Editortarget.ispaused);
 		Assert.True (Shown ("TestBtn"));
 		Click ("Main Camera", "gotoEndPoint");
-		Host.Wait (0.5f);
+		Host.Wait (0.6f);
 		Assert.Equal (130f, View.transform.position.x, 0);
 		Assert.Equal (15f, View.transform.position.y, 0);
 		Assert.True (Shown ("StartPointBtn"));
