@@ -119,12 +119,12 @@ public class GameManager_Spider : MonoBehaviour
 	{
 		for (int i = 0; i < Levels.Length; i++)
 		{
-			Levels[i].SetActive(value: false);
+			Levels[i].SetActive(false);
 			// Selection numbers start at 1, so level N enables Levels[N-1] and every other level
 			// stays off.
 			if (StaticVariables.my_levelSelected == i + 1)
 			{
-				Levels[i].SetActive(value: true);
+				Levels[i].SetActive(true);
 				Debug.Log("MyLevel,i:: " + i);
 			}
 		}
@@ -134,12 +134,12 @@ public class GameManager_Spider : MonoBehaviour
 	{
 		for (int i = 0; i < Bykes.Length; i++)
 		{
-			Bykes[i].SetActive(value: false);
+			Bykes[i].SetActive(false);
 			// Same 1-based mapping as levels; MyByke stays unset if no bike matches.
 			if (StaticVariables.my_bikeSelected == i + 1)
 			{
-				MyByke = Bykes[i].gameObject;
-				MyByke.SetActive(value: true);
+				MyByke = Bykes[i];
+				MyByke.SetActive(true);
 				Debug.Log("MyBike:: " + i);
 			}
 		}
@@ -168,15 +168,13 @@ public class GameManager_Spider : MonoBehaviour
 			LevelComplete_UI.SetActive(true);
 			Set_3d_LC.SetActive(true);
 
-			int currentLevel = PresentLevel;
 			int unlockedLevels = PlayerPrefs.GetInt(StaticVariables.prefs_Lvls);
 			// Unlocks only advance when the player wins the highest unlocked level or beyond;
 			// replaying an earlier level leaves the count unchanged, e.g. winning level 3 with 3
 			// unlocked stores 4.
-			if (currentLevel >= unlockedLevels)
+			if (PresentLevel >= unlockedLevels)
 			{
-				int nextLevel = unlockedLevels + 1;
-				PlayerPrefs.SetInt(StaticVariables.prefs_Lvls, nextLevel);
+				PlayerPrefs.SetInt(StaticVariables.prefs_Lvls, unlockedLevels + 1);
 			}
 		}
 
@@ -193,7 +191,7 @@ public class GameManager_Spider : MonoBehaviour
 
 		if(PlayGameServicesHandler.Instance)
 		{
-			PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(long.Parse(TOTALSCORE.ToString()), null);
+			PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(TOTALSCORE, null);
 		}
 		CheckAch_Unlock();
 
@@ -356,7 +354,7 @@ public class GameManager_Spider : MonoBehaviour
 	
 		// Only one flag is handled; if neither is set no tween runs and no scene loads.
 		if(StaticVariables.Is_LoadedFromGame){
-		iTween.ValueTo(this.gameObject, iTween.Hash(
+		iTween.ValueTo(gameObject, iTween.Hash(
 			"from", 0, 
 			"to", 1,
 			"time", 0.5f,
@@ -365,7 +363,7 @@ public class GameManager_Spider : MonoBehaviour
 			"delay", 0.5f));
 		}else if(StaticVariables.Is_LoadedRetry){
 			Debug.Log("samelevel");
-			iTween.ValueTo(this.gameObject, iTween.Hash(
+			iTween.ValueTo(gameObject, iTween.Hash(
 			"from", 0, 
 			"to", 1,
 			"time", 0.5f,

@@ -49,7 +49,7 @@ public class LevelCompletePage_Spider : MonoBehaviour
 
 	public void LvlComp_Come()
 	{
-		iTween.ScaleTo(base.gameObject,
+		iTween.ScaleTo(gameObject,
 			iTween.Hash("x", 0.9, "y", 0.9, "time", 0.25f, "delay", 0, "easetype", iTween.EaseType.linear));
 	}
 
